@@ -39,7 +39,7 @@ namespace PRMS
 
         public Config(string path)
         {
-            Load(string.Empty);
+            Load(path);
         }
 
         private void Load(string filename)

@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using PrmsLib;
+using PRMS;
 
-namespace PrmsUi{
+namespace PRMSUI{
 public class FormManageRooms
 	:Form{
 	private System.ComponentModel.IContainer components = null;
@@ -28,13 +28,13 @@ public class FormManageRooms
 	private System.Windows.Forms.DataGridViewComboBoxColumn Column2;
 	private System.Windows.Forms.HelpProvider helpProvider1;
 	
-	private PrmsLib.Rooms Rooms;
+	private PRMS.Rooms Rooms;
 	private System.Data.DataTable roomType, beds, rateType;
 	private System.Windows.Forms.DataGridViewComboBoxCell cboBeds, cboRateType;
 	private FormRoom newEdit;
-	private PrmsLib.PRMSClasses PRMSClasses;
+	private PRMS.PRMSClasses PRMSClasses;
 
-	public FormManageRooms(PrmsLib.PRMSClasses PRMSClasses){
+	public FormManageRooms(PRMS.PRMSClasses PRMSClasses){
 		InitializeComponent();
 		this.PRMSClasses=PRMSClasses;
 		}
@@ -45,7 +45,7 @@ public class FormManageRooms
 	/// </summary>
 	public void LoadData(){
 		grdRoomConfig.RowCount=0;
-		Rooms=new PrmsLib.Rooms(PRMSClasses);
+		Rooms=new PRMS.Rooms(PRMSClasses);
 		roomType=Rooms.LoadRoomType(true);
 		beds=Rooms.LoadBeds(true);
 		rateType=Rooms.LoadRateType(true);
@@ -279,9 +279,9 @@ public class FormManageRooms
             MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No)
 					return;
 						
-		// A positive return means the delete was refused because active reservations use the item.
+		// A true return means the delete was refused because active reservations use the item.
 		// The grid reloads only when the delete went through.
-		if(Rooms.DelRoomType(Convert.ToInt32(roomType.Rows[grdRoomConfig.CurrentRow.Index][0])) > 0){
+		if(Rooms.DelRoomType(Convert.ToInt32(roomType.Rows[grdRoomConfig.CurrentRow.Index][0]))){
 			MessageBox.Show("The selected room type has pending room reservation.","Room Type: " + roomTypeName,
 		       MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
@@ -304,9 +304,9 @@ public class FormManageRooms
 
 		int bed=Rooms.GetID("Bed","BedID","Bed",name);
 	
-		// Same rule as room types: a positive result means the bed is in use, and nothing is
+		// Same rule as room types: a true result means the bed is in use, and nothing is
 		// reloaded.
-		if(Rooms.DelBed(bed) > 0)
+		if(Rooms.DelBed(bed))
 			MessageBox.Show("The selected bed is used in an active reservation.","Bed: " + name,
 		       MessageBoxButtons.OK,MessageBoxIcon.Stop);
 		else
@@ -328,8 +328,8 @@ public class FormManageRooms
 
 		int rateType=Rooms.GetID("RateType","RateTypeID","RateType",rateTypeName,true);
 	
-		// A positive result means the rate type is in use by an active reservation.
-		if(Rooms.DelRateType(rateType) > 0)
+		// A true result means the rate type is in use by an active reservation.
+		if(Rooms.DelRateType(rateType))
 			MessageBox.Show("The selected rate type is used in an active reservation.","Rate Type: " + rateTypeName,
 		       MessageBoxButtons.OK,MessageBoxIcon.Stop);
 		else
