@@ -631,6 +631,8 @@ public class FormManageRooms
 		this.grdRoomConfig.TabIndex=0;
 		this.grdRoomConfig.TabStop=false;
 		this.grdRoomConfig.CurrentCellDirtyStateChanged+=new System.EventHandler(this.grdRoomConfig_CurrentCellDirtyStateChanged);
+		// Mono raises no CurrentCellDirtyStateChanged for a combo cell, only CellEndEdit when the edit ends.
+		this.grdRoomConfig.CellEndEdit+=delegate{LoadRate();};
 		//
 		//Column1
 		//

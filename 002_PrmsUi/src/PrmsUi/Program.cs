@@ -22,16 +22,11 @@ namespace PRMSUI
 
         /// <summary>
         /// Connects through the settings file and loads Manage Rooms; null when there is no
-        /// database. The SQL writes dates and numbers as text, so the culture gives them the
-        /// database's forms: yyyy-MM-dd, yyyy-MM-dd HH:mm:ss and "." for decimals.
+        /// database.
         /// </summary>
         internal static FormManageRooms Start(string settings)
         {
-            CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-            culture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-            culture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
-            Thread.CurrentThread.CurrentCulture = culture;
-
+            SetCulture();
             PRMSClasses PRMSClasses = new PRMSClasses(new Config(settings));
             if (!PRMSClasses.Connected)
             {
@@ -42,6 +37,18 @@ namespace PRMSUI
             FormManageRooms form = new FormManageRooms(PRMSClasses);
             form.LoadData();
             return form;
+        }
+
+        /// <summary>
+        /// The SQL writes dates and numbers into its text, so the culture gives them the
+        /// database's forms: yyyy-MM-dd, yyyy-MM-dd HH:mm:ss and "." for decimals.
+        /// </summary>
+        internal static void SetCulture()
+        {
+            CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            culture.DateTimeFormat.LongTimePattern = "HH:mm:ss";
+            Thread.CurrentThread.CurrentCulture = culture;
         }
     }
 }
