@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -106,6 +107,32 @@ namespace PrmsTests
         protected static void Click(Control parent, string button)
         {
             Find<Button>(parent, button).PerformClick();
+        }
+
+        /// <summary>Room type Standard with bed Double and rate type Regular (each id 1), its rooms
+        /// 101, 102 and 103 (ids 1 to 3), and the guests Ana Cruz (1) and Ben Diaz (2).</summary>
+        protected static void Hotel()
+        {
+            Sql("INSERT INTO RoomType (RoomType) VALUES ('Standard')");
+            Sql("INSERT INTO Bed (Bed) VALUES ('Double')");
+            Sql("INSERT INTO RateType (RateType) VALUES ('Regular')");
+            Sql("INSERT INTO Room (RoomTypeID, Room) VALUES (1, '101'), (1, '102'), (1, '103')");
+            Sql("INSERT INTO Guest (Lastname, Firstname) VALUES ('Cruz', 'Ana'), ('Diaz', 'Ben')");
+        }
+
+        /// <summary>A guest's reservation, with its rooms in one status.</summary>
+        protected static void Reserve(int guest, string checkin, string checkout, string status, params int[] rooms)
+        {
+            Sql("INSERT INTO Reservation (GuestID, CheckinDate, CheckoutDate) VALUES (" + guest + ", '" + checkin + "', '" + checkout + "')");
+            foreach (int room in rooms)
+                Sql("INSERT INTO ReservedRoom (ReservationID, RoomID, Status, BedID, RateTypeID) SELECT MAX(ReservationID), "
+                    + room + ", '" + status + "', 1, 1 FROM Reservation");
+        }
+
+        /// <summary>The rows of a table, each as its values joined by "|".</summary>
+        protected static string[] Rows(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(row => string.Join("|", row.ItemArray)).ToArray();
         }
 
         protected static void Sql(string sql)

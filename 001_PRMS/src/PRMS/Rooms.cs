@@ -212,7 +212,7 @@ namespace PRMS
 			string Query = "SELECT ReservedRoom.Status, Reservation.CheckinDate, Reservation.CheckoutDate,ReservedRoom.CheckoutDate FROM Reservation, ReservedRoom, Room WHERE (Reservation.CheckoutDate > DateValue('" 
 				+ d + "') OR ReservedRoom.CheckoutDate > DateValue('"
 				+ d + "')) AND ReservedRoom.ReservationID = Reservation.ReservationID AND ReservedRoom.RoomID ="
-				+ rmid + " AND NOT ReservedRoom.Status ='Cancelled' AND Room.Active = " + true;
+				+ rmid + " AND NOT ReservedRoom.Status ='Cancelled' AND Room.RoomID = ReservedRoom.RoomID AND Room.Active = " + true;
 			return this.Datasource.GetData(Query);
 		}		
 		public bool RoomStatus(int rrmid, string status)
