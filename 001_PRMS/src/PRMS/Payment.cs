@@ -184,7 +184,7 @@ namespace PRMS
 		public DataTable ClientDeposits(int resid)
 		{
 			string sql;
-			sql = @"SELECT Payment.PaymentDateTime, Payment.PayingGuest, PaymentMode.PaymentMode,Forex.CCurrency, Payment.Amount, Payment.LocalAmount FROM Payment, PaymentMode, Forex, ReservedRoom WHERE ReservedRoom.ReservationID =" +resid + " AND Payment.ReservedRoomID = ReservedRoom.ReservedRoomID AND PaymentMode.ID = Payment.PaymentModeID AND Forex.ID = Payment.ForexID AND Payment.PaymentType = 'Deposit'ORDER BY Payment.PaymentDateTime";
+			sql = @"SELECT Payment.PaymentDateTime, Payment.PayingGuest, PaymentMode.PaymentMode,Forex.CCurrency, Payment.Amount, Payment.LocalAmount FROM Payment, PaymentMode, Forex, ReservedRoom WHERE ReservedRoom.ReservationID =" +resid + " AND Payment.ReservedRoomID = ReservedRoom.ReservedRoomID AND PaymentMode.ID = Payment.PaymentModeID AND Forex.ForexID = Payment.ForexID AND Payment.PaymentType = 'Deposit'ORDER BY Payment.PaymentDateTime";
 			return (Datasource.GetData(sql));
 		}
 
