@@ -46,13 +46,16 @@ namespace PrmsTests
             };
         }
 
+        /// <summary>Room types Standard (2) and Deluxe (3), beds Single (2) and Double (3), rate types
+        /// Regular (1) and Promo (2), each room type with a room; a deleted room type Deluxe (1) and bed
+        /// Double (1) were made before.</summary>
         private static void Seed()
         {
-            Sql("INSERT INTO RoomType (RoomType, Active) VALUES ('Standard', TRUE), ('Deluxe', TRUE), ('Old', FALSE)");
-            Sql("INSERT INTO Bed (Bed) VALUES ('Single'), ('Double')");
+            Sql("INSERT INTO RoomType (RoomType, Active) VALUES ('Deluxe', FALSE), ('Standard', TRUE), ('Deluxe', TRUE)");
+            Sql("INSERT INTO Bed (Bed, Active) VALUES ('Double', FALSE), ('Single', TRUE), ('Double', TRUE)");
             Sql("INSERT INTO RateType (RateType) VALUES ('Regular'), ('Promo')");
-            Sql("INSERT INTO RoomConfig (RoomTypeID, BedID, RateTypeID, Rate) VALUES (1, 2, 2, 2500.5), (1, 1, 2, 1800)");
-            Sql("INSERT INTO Room (RoomTypeID, Room) VALUES (1, '101'), (2, '201')");
+            Sql("INSERT INTO RoomConfig (RoomTypeID, BedID, RateTypeID, Rate) VALUES (2, 3, 2, 2500.5), (2, 2, 2, 1800)");
+            Sql("INSERT INTO Room (RoomTypeID, Room) VALUES (2, '101'), (3, '201')");
         }
 
         private static string[] Names(string table)
@@ -87,8 +90,8 @@ namespace PrmsTests
         /// <summary>New, rename and delete of a room type, a bed and a rate type: each row shows
         /// Deluxe, Double and Promo first, so the renamed one stays in the first row.</summary>
         [Theory]
-        [InlineData("RoomType", "RoomType", "room type", 0, "Standard,Deluxe 2 (deleted),Old (deleted),Twin")]
-        [InlineData("Bed", "BedConfig", "bed", 1, "Single,Double 2 (deleted),Twin")]
+        [InlineData("RoomType", "RoomType", "room type", 0, "Deluxe (deleted),Standard,Deluxe 2 (deleted),Twin")]
+        [InlineData("Bed", "BedConfig", "bed", 1, "Double (deleted),Single,Double 2 (deleted),Twin")]
         [InlineData("RateType", "RateType", "rate type", 2, "Regular,Promo 2 (deleted),Twin")]
         public void NewRenameDelete(string table, string button, string noun, int column, string names)
         {
@@ -118,7 +121,7 @@ namespace PrmsTests
         {
             Seed();
             Sql("INSERT INTO Reservation (GuestID, CheckinDate, CheckoutDate) VALUES (1, '2026-12-20', '2026-12-22')");
-            Sql("INSERT INTO ReservedRoom (ReservationID, RoomID, Status, BedID, RateTypeID) VALUES (1, 2, 'Reserved', 2, 2)");
+            Sql("INSERT INTO ReservedRoom (ReservationID, RoomID, Status, BedID, RateTypeID) VALUES (1, 2, 'Reserved', 3, 2)");
             string[] names = Names(table);
             using (FormManageRooms form = Open())
             {
@@ -181,7 +184,7 @@ namespace PrmsTests
         public void ShowRoomsNameInUseRefusedAndDeletedRoomRestored()
         {
             Seed();
-            Sql("INSERT INTO Room (RoomTypeID, Room, Active) VALUES (1, '102', FALSE)");
+            Sql("INSERT INTO Room (RoomTypeID, Room, Active) VALUES (2, '102', FALSE)");
             using (FormManageRooms form = Open())
             {
                 List<string[]> lists = ShowRooms(form, (rooms, record) =>
@@ -216,7 +219,7 @@ namespace PrmsTests
             {
                 Assert.Equal(" 950.00", EditRate(form, "950"));
                 Assert.Equal("1, 250.75", EditRate(form, "1,250.75"));
-                Assert.Equal(1250.75, Convert.ToDouble(PRMSClasses.Datasource.ExecScalar("SELECT Rate FROM RoomConfig WHERE RoomTypeID = 2")));
+                Assert.Equal(1250.75, Convert.ToDouble(PRMSClasses.Datasource.ExecScalar("SELECT Rate FROM RoomConfig WHERE RoomTypeID = 3")));
                 Assert.Equal("", EditRate(form, "0"));
             }
             Assert.Equal(2, PRMSClasses.Datasource.GetData("SELECT * FROM RoomConfig").Rows.Count);
@@ -239,7 +242,7 @@ namespace PrmsTests
                 }, Box("Invalid rate."));
                 Select(Grid(form), 0, 1);
                 Click(form, "btnEditRate");
-                Sql("UPDATE Room SET Active = FALSE WHERE RoomTypeID = 1");
+                Sql("UPDATE Room SET Active = FALSE WHERE RoomTypeID = 2");
                 Answer(Box("No rooms assigned."));
                 Click(form, "btnEditRate");
             }

@@ -241,8 +241,8 @@ public class FormManageRooms
 	/// holds formatted text, not a number.
 	/// </summary>
 	private void LoadRate(){
-		int rmType=Rooms.GetID("RoomType","RoomTypeID","RoomType",Convert.ToString(grdRoomConfig[0,grdRoomConfig.CurrentRow.Index].Value));
-		int bed=Rooms.GetID("Bed","BedID","Bed",Convert.ToString(grdRoomConfig[1,grdRoomConfig.CurrentRow.Index].Value));
+		int rmType=Rooms.GetID("RoomType","RoomTypeID","RoomType",Convert.ToString(grdRoomConfig[0,grdRoomConfig.CurrentRow.Index].Value),true);
+		int bed=Rooms.GetID("Bed","BedID","Bed",Convert.ToString(grdRoomConfig[1,grdRoomConfig.CurrentRow.Index].Value),true);
 		int rateType=Rooms.GetID("RateType","RateTypeID","RateType",Convert.ToString(grdRoomConfig[2,grdRoomConfig.CurrentRow.Index].Value),true);
 		string rate=Rooms.GetRate(rmType,bed,rateType);
 		if(rate != "0")
@@ -259,8 +259,8 @@ public class FormManageRooms
 		string rate=String.Empty;
 		int rmType,bed,rateType;
 		for(int i=0;i<grdRoomConfig.Rows.Count;i++){
-			rmType=Rooms.GetID("RoomType","RoomTypeID","RoomType",Convert.ToString(grdRoomConfig[0,i].Value));
-			bed=Rooms.GetID("Bed","BedID","Bed",Convert.ToString(grdRoomConfig[1,i].Value));
+			rmType=Rooms.GetID("RoomType","RoomTypeID","RoomType",Convert.ToString(grdRoomConfig[0,i].Value),true);
+			bed=Rooms.GetID("Bed","BedID","Bed",Convert.ToString(grdRoomConfig[1,i].Value),true);
 			rateType=Rooms.GetID("RateType","RateTypeID","RateType",Convert.ToString(grdRoomConfig[2,i].Value),true);
 			rate=Rooms.GetRate(rmType,bed,rateType);
 			if(rate != "0")
@@ -302,7 +302,7 @@ public class FormManageRooms
             MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No)
 					return;
 
-		int bed=Rooms.GetID("Bed","BedID","Bed",name);
+		int bed=Rooms.GetID("Bed","BedID","Bed",name,true);
 	
 		// Same rule as room types: a true result means the bed is in use, and nothing is
 		// reloaded.
