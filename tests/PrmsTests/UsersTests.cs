@@ -16,6 +16,15 @@ namespace PrmsTests
         }
 
         [Fact]
+        public void BackslashKept()
+        {
+            Users users = new Users(PRMSClasses);
+            Sql("INSERT INTO User (Department, Password) VALUES ('Accounting', 'a')");
+            Assert.True(users.ChangePassword("Accounting", @"ac\9z\"));
+            Assert.Equal(new[] { @"1|Accounting|ac\9z\" }, Rows(users.LoadUsers()));
+        }
+
+        [Fact]
         public void Utilities()
         {
             Utilities utilities = new Utilities();
