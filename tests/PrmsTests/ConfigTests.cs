@@ -25,6 +25,20 @@ namespace PrmsTests
             Assert.Equal("Standard", new Rooms(classes).LoadRoomType(true).Rows[0][1]);
         }
 
+        /// <summary>Each value comes from its own section; a key or section that the file lacks reads as
+        /// empty, with no message.</summary>
+        [Fact]
+        public void SettingsReadFromTheirSection()
+        {
+            string path = Path.Combine(Path.GetDirectoryName(Settings), "sections.xml");
+            File.WriteAllText(path, "<prms><backup><driver>old</driver></backup><database><driver>new</driver></database></prms>");
+            Config config = new Config(path);
+            Assert.Equal("new", config.Driver);
+            Assert.Equal("", config.DBQ);
+            File.WriteAllText(path, "<prms><backup><driver>old</driver></backup></prms>");
+            Assert.Equal("", new Config(path).Driver);
+        }
+
         [Fact]
         public void UnreachableDatabaseIsNotConnected()
         {

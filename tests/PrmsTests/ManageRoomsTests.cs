@@ -217,7 +217,7 @@ namespace PrmsTests
             Seed();
             using (FormManageRooms form = Open())
             {
-                Assert.Equal(" 950.00", EditRate(form, "950"));
+                Assert.Equal("950.00", EditRate(form, "950"));
                 Assert.Equal("1, 250.75", EditRate(form, "1,250.75"));
                 Assert.Equal(1250.75, Convert.ToDouble(PRMSClasses.Datasource.ExecScalar("SELECT Rate FROM RoomConfig WHERE RoomTypeID = 3")));
                 Assert.Equal("", EditRate(form, "0"));

@@ -73,7 +73,7 @@ namespace PrmsTests
             Assert.Equal(3, reservation.RetrieveReservation(new DateTime(2026, 12, 11), 3));
         }
 
-        /// <summary>The latest reservation of a room that starts on or before a day.</summary>
+        /// <summary>The latest reservation of a room that starts on or before a day; 0 when there is none.</summary>
         [Fact]
         public void LatestReservationOfRoomUpToDay()
         {
@@ -83,6 +83,7 @@ namespace PrmsTests
             Reserve(2, "2026-12-04 14:00:00", "2026-12-05", "Cancelled", 1);
             Assert.Equal(1, reservation.RetrieveReservation(new DateTime(2026, 12, 4), 1));
             Assert.Equal(2, reservation.RetrieveReservation(new DateTime(2026, 12, 5), 1));
+            Assert.Equal(0, reservation.RetrieveReservation(new DateTime(2026, 11, 30), 1));
         }
 
         [Fact]

@@ -212,7 +212,9 @@ namespace PRMS
                   + "')) AND ReservedRoom.RoomID =" + rmid +
                   " AND Reservation.ReservationID = ReservedRoom.ReservationID AND NOT ReservedRoom.Status = 'Cancelled' ORDER BY Reservation.CheckinDate DESC";
             DataTable dt = Datasource.GetData(sql);
-            return Convert.ToInt32(dt.Rows[0][0]);
+            if (dt.Rows.Count > 0)
+                return Convert.ToInt32(dt.Rows[0][0]);
+            return 0;
         }
 
         public DataTable RetrieveRooms(int resid, string status)

@@ -251,7 +251,7 @@ namespace PRMS
 					+ "') AND RoomID =" + rmid;
 				if(Convert.ToInt32(this.Datasource.ExecScalar(Query))>0)
 					return true;
-				Query = "INSERT INTO DirtyRoom (RoomID, DirtyDate) VALUES (" + rmid + ", '" + d + "')";
+				Query = "INSERT INTO DirtyRoom (RoomID, DirtyDate) VALUES (" + rmid + ", '" + d.ToShortDateString() + "')";
 			}
 			else
 			{

@@ -50,14 +50,14 @@ namespace PRMS
                 }
 
                 if (remainder == 0)
-                    ss = ss.Remove(0, 1);
+                    ss = ss.Remove(0, 2);
             }
 
             if (ss.Length > 2)
             {
                 char[] stringBalance = ss.ToCharArray();
                 if (stringBalance[0] == '-' & stringBalance[1] == ',')
-                    ss = ss.Remove(1, 1);
+                    ss = ss.Remove(1, 2);
             }
 
             //You add the decimal places to the string here.
@@ -67,7 +67,7 @@ namespace PRMS
                     return ss + "." + ss2[1];
                 else
                 {
-                    return ss + "." + ss2[1] + "0";
+                    return ss + "." + ss2[1].PadRight(2, '0');
                 }
             }
 

@@ -57,7 +57,7 @@ namespace PRMS
 		}
 		public string GetValue(string s,string k)
 		{
-			if(sExists(s)&kExists(s,k))
+			if(sExists(s)&&kExists(s,k))
 				return NodeList(s,k).Item(0).InnerText.ToString();
 
 			return "";
@@ -91,8 +91,7 @@ namespace PRMS
 			mNode=xmlDoc.SelectSingleNode("//"+s);
 			try
 			{
-			mNode=mNode.SelectSingleNode("//"+k);
-			node=mNode.SelectNodes("//"+k);
+			node=mNode.SelectNodes(".//"+k);
 			}
 			catch(Exception ex)
 			{

@@ -59,9 +59,9 @@ namespace PrmsLib
                 ret = cmd.ExecuteNonQuery();
 
             }
-            catch
+            catch (Exception e)
             {
-
+                throw new Exception(e.Message);
             }
 
             return ret;
@@ -82,9 +82,9 @@ namespace PrmsLib
                 cmd.CommandText = sql;
                 ret = cmd.ExecuteScalar();
             }
-            catch
+            catch (Exception e)
             {
-
+                throw new Exception(e.Message);
             }
 
             return ret;
@@ -98,12 +98,14 @@ namespace PrmsLib
         public DataTable GetData(string sql)
         {
             DataTable ret = new DataTable();
+            IDbCommand cmd = null;
+            IDataReader dr = null;
             try
             {
                 
-                IDbCommand cmd = conn.CreateCommand();
+                cmd = conn.CreateCommand();
                 cmd.CommandText = sql;
-                IDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
 
                 object[] rowval = new object[dr.FieldCount];
                 ret = new DataTable();
@@ -128,9 +130,15 @@ namespace PrmsLib
                 }
 
             }
-            catch
+            catch (Exception e)
             {
-
+                throw new Exception(e.Message);
+            }
+            finally
+            {
+                // The connection is shared: its next command can run only once this reader is closed.
+                if (dr != null) dr.Close();
+                if (cmd != null) cmd.Dispose();
             }
 
             return ret;

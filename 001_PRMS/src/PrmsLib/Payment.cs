@@ -360,7 +360,7 @@ namespace PrmsLib
         /// <returns>Data table containing the deposit records of the client</returns>
         public DataTable ClientDeposits(int resid)
         {
-            string sql = "SELECT Payment.PaymentDateTime, Payment.PayingGuest, PaymentMode.PaymentMode,Forex.CCurrency, Payment.Amount, Payment.LocalAmount FROM Payment, PaymentMode, Forex, ReservedRoom WHERE ReservedRoom.ReservationID =" + resid.ToString() + " AND Payment.ReservedRoomID = ReservedRoom.ReservedRoomID AND PaymentMode.ID = Payment.PaymentModeID AND Forex.ID = Payment.ForexID AND Payment.PaymentType = 'Deposit'ORDER BY Payment.PaymentDateTime";
+            string sql = "SELECT Payment.PaymentDateTime, Payment.PayingGuest, PaymentMode.PaymentMode,Forex.CCurrency, Payment.Amount, Payment.LocalAmount FROM Payment, PaymentMode, Forex, ReservedRoom WHERE ReservedRoom.ReservationID =" + resid.ToString() + " AND Payment.ReservedRoomID = ReservedRoom.ReservedRoomID AND PaymentMode.ID = Payment.PaymentModeID AND Forex.ForexID = Payment.ForexID AND Payment.PaymentType = 'Deposit'ORDER BY Payment.PaymentDateTime";
             return this.Datasource.GetData(sql);
         }
 

@@ -299,14 +299,16 @@ namespace PrmsLib
         /// </summary>
         /// <param name="d">A DateTime value containing the latest reservation</param>
         /// <param name="rmid">A integer parameter containing the Room ID</param>
-        /// <returns>Integer containing the reservaton ID</returns>
+        /// <returns>Integer containing the reservaton ID, 0 if there is none</returns>
         public int RetrieveReservation(DateTime d,int rmid)
         {
             string sql = "SELECT Reservation.ReservationID FROM Reservation, ReservedRoom WHERE (Reservation.CheckinDate < DateValue('" + d.AddDays(1).ToShortDateString() + "') OR Reservation.CheckinDate = DateValue('" + d.ToShortDateString() + "')) AND ReservedRoom.RoomID =" + rmid.ToString() + " AND Reservation.ReservationID = ReservedRoom.ReservationID AND NOT ReservedRoom.Status = 'Cancelled' ORDER BY Reservation.CheckinDate DESC";
             
             DataTable dt = this.Datasource.GetData(sql);
 
-            return Convert.ToInt32(dt.Rows[0][0]);
+            if (dt.Rows.Count > 0)
+                return Convert.ToInt32(dt.Rows[0][0]);
+            return 0;
         }
 
         /// <summary>

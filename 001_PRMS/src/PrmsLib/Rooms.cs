@@ -377,7 +377,7 @@ namespace PrmsLib
 				" FROM Reservation, ReservedRoom, Room WHERE (Reservation.CheckoutDate > DateValue('" + d +
 				"') OR ReservedRoom.CheckoutDate > DateValue('" + d  + "')) AND ReservedRoom.ReservationID =" + 
 				" Reservation.ReservationID AND ReservedRoom.RoomID =" + rmid.ToString() + 
-				" AND NOT ReservedRoom.Status ='Cancelled' AND Room.Active = " + true;
+				" AND NOT ReservedRoom.Status ='Cancelled' AND Room.RoomID = ReservedRoom.RoomID AND Room.Active = " + true;
 			return Datasource.GetData(sql);
 		}
 		/// <summary>
@@ -445,7 +445,7 @@ namespace PrmsLib
 				if(Convert.ToInt32(Datasource.ExecScalar(sql)) > 0) return 1;
 
 				sql = "INSERT INTO DirtyRoom (RoomID, DirtyDate) VALUES (" + rmid.ToString() + 
-						", '" + d.ToString() + "')";
+						", '" + d.ToShortDateString() + "')";
 			}
 			else
 			{
@@ -512,7 +512,7 @@ namespace PrmsLib
 		/// Deletes a room type.
 		/// </summary>
 		/// <param name="rmtypeId">Room type ID.</param>
-		/// <returns>1 if the room type is in use; otherwise the result of the update.</returns>
+		/// <returns>1 if the room type is in use or was not deleted, 0 once it is deleted.</returns>
 		public int DelRoomType(int rmtypeId)
 		{
 			string sql = "SELECT ReservedRoom.RoomID FROM ReservedRoom, Room WHERE Room.RoomTypeID =" 
@@ -527,14 +527,14 @@ namespace PrmsLib
 				sql = "UPDATE Room SET Active = false WHERE RoomTypeID =" + rmtypeId.ToString();
 				Datasource.ExecSql(sql);
 				sql = "UPDATE RoomType SET Active = false WHERE RoomTypeID =" + rmtypeId.ToString();
-				return Datasource.ExecSql(sql);
+				return Datasource.ExecSql(sql) > 0 ? 0 : 1;
 			}
 		}
 		/// <summary>
 		/// Deletes bed type.
 		/// </summary>
 		/// <param name="bid">Bed ID.</param>
-		/// <returns>1 if the bed is in use; otherwise the result of the update.</returns>
+		/// <returns>1 if the bed is in use or was not deleted, 0 once it is deleted.</returns>
 		public int DelBed(int bid)
 		{
 			string sql = "SELECT BedID FROM ReservedRoom WHERE BedID = " + bid.ToString()
@@ -546,14 +546,14 @@ namespace PrmsLib
 				sql = "DELETE FROM RoomConfig WHERE BedID =" + bid.ToString(); 
 				Datasource.ExecSql(sql);
 				sql = "UPDATE Bed SET Active = false WHERE BedID =" + bid.ToString();
-				return Datasource.ExecSql(sql);
+				return Datasource.ExecSql(sql) > 0 ? 0 : 1;
 			}
 		}
 		/// <summary>
 		/// Deletes rate type.
 		/// </summary>
 		/// <param name="rtypeId">Rate type ID.</param>
-		/// <returns>1 if the rate type is in use; otherwise the result of the update.</returns>
+		/// <returns>1 if the rate type is in use or was not deleted, 0 once it is deleted.</returns>
 		public int DelRateType(int rtypeId)
 		{
 			string sql = "SELECT RateTypeID FROM ReservedRoom WHERE RateTypeID =" +
@@ -566,7 +566,7 @@ namespace PrmsLib
 				sql = "DELETE FROM RoomConfig WHERE RateTypeID =" + rtypeId.ToString();
 				Datasource.ExecSql(sql);
 				sql = "UPDATE RateType SET Active = false WHERE RateTypeID =" + rtypeId.ToString();
-				return Datasource.ExecSql(sql);
+				return Datasource.ExecSql(sql) > 0 ? 0 : 1;
 			}
 		}
 	}

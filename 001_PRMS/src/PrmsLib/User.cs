@@ -53,7 +53,7 @@ namespace PrmsLib
 			dept = Utilities.SQLString(dept);
 			password = Utilities.SQLString(password);
 			
-			string sql = "UPDATE User SET Password = '" + password + 
+			string sql = "UPDATE User1 SET Password = '" + password + 
 							"' WHERE Department ='" + dept + "'";
 			return Datasource.ExecSql(sql);
 		}

@@ -54,14 +54,14 @@ namespace PrmsLib
 					ss = comma_ss;
 				}
 				if(non == 0)
-					ss = ss.Remove(0,1);
+					ss = ss.Remove(0,2);
 			}
 			// In case of negative values, Eliminates any comma symbol, after the minus sign.
 			if(ss.Length > 2)
 			{
 				char[] sarry = ss.ToCharArray();
 				if(sarry[0] == '-' & sarry[1] == ',')
-					ss = ss.Remove(1,1);
+					ss = ss.Remove(1,2);
 			}
 			if(part.Length > 1)
 			{
@@ -69,7 +69,7 @@ namespace PrmsLib
 					return ss + "." + part[1];
 				else
 				{
-					return ss + "." + part[1] + "0";						
+					return ss + "." + part[1].PadRight(2, '0');						
 				}
 			}
 			else return ss + ".00";
