@@ -73,6 +73,16 @@ namespace PrmsTests
         }
 
         [Fact]
+        public void BedsWithoutNamesLeaveBedEmpty()
+        {
+            Sql("INSERT INTO RoomType (RoomType) VALUES ('Standard')");
+            Sql("INSERT INTO Bed (Bed) VALUES ('')");
+            Sql("INSERT INTO RateType (RateType) VALUES ('Regular')");
+            using (FormManageRooms form = Open())
+                Assert.Equal(new[] { "Standard||Regular|" }, Rows(Grid(form)));
+        }
+
+        [Fact]
         public void AnotherBedShowsItsRate()
         {
             Seed();
@@ -112,7 +122,7 @@ namespace PrmsTests
         }
 
         /// <summary>A name that an active item has already, and a delete while a reservation holds
-        /// the item in the first row, are refused. Rate type renames have no such check.</summary>
+        /// the item in the first row, are refused.</summary>
         [Theory]
         [InlineData("RoomType", "RoomType", "room type", "Standard", "Room type already exists.", "The selected room type has pending room reservation.")]
         [InlineData("Bed", "BedConfig", "bed", "Single", "Bed already exists.", "The selected bed is used in an active reservation.")]
@@ -127,11 +137,8 @@ namespace PrmsTests
             {
                 Answer(Name(taken), Box(exists));
                 Click(form, "btnNew" + table);
-                if (table != "RateType")
-                {
-                    Answer(Name(taken), Box(exists));
-                    Click(form, "btnEdit" + button);
-                }
+                Answer(Name(taken), Box(exists));
+                Click(form, "btnEdit" + button);
                 Answer(Box("Are you sure you want to delete the selected " + noun + ".", DialogResult.Yes), Box(reserved));
                 Click(form, "btnDel" + button);
             }

@@ -49,12 +49,13 @@ namespace PrmsTests
             Assert.Equal(new[] { "7|Ana Cruz|OR-1001|1000.5" }, Refunds());
         }
 
-        /// <summary>More than the deposit, and an empty receiver, are refused.</summary>
+        /// <summary>A negative amount, more than the deposit, and an empty receiver, are refused.</summary>
         [Fact]
         public void RefundRefused()
         {
             Answer(form =>
             {
+                Fill(form, "Ana Cruz", "OR-1002", "-100");
                 Fill(form, "Ana Cruz", "OR-1002", "900");
                 Fill(form, "", "OR-1002", "800");
                 form.Close();

@@ -77,8 +77,10 @@ public class FormManageRooms
 							
 					grdRoomConfig[1,i]=cboBeds;
 					// Each row starts on the first bed name in load order. Rows whose name is
-					// empty in the table are skipped, so the list has only the usable names.
-					grdRoomConfig[1,i].Value=cboBeds.Items[0];
+					// empty in the table are skipped, so the list has only the usable names, and
+					// with none the cell stays empty.
+					if(cboBeds.Items.Count > 0)
+						grdRoomConfig[1,i].Value=cboBeds.Items[0];
 					cboBeds=new DataGridViewComboBoxCell();
 					}
 				
@@ -90,7 +92,8 @@ public class FormManageRooms
 					grdRoomConfig[2,i]=cboRateType;
 					// Rate type defaults to the first listed name, just as bed does. LoadRates
 					// then looks up the price for this starting combination.
-					grdRoomConfig[2,i].Value=cboRateType.Items[0];
+					if(cboRateType.Items.Count > 0)
+						grdRoomConfig[2,i].Value=cboRateType.Items[0];
 					cboRateType=new DataGridViewComboBoxCell();
 					}
 				
@@ -106,6 +109,7 @@ public class FormManageRooms
 		// Reloads only when the dialog reports a change, so cancelling keeps the current grid
 		// choices.
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 
 	private void btnEditRoomType_Click(object sender, System.EventArgs e){
@@ -122,6 +126,7 @@ public class FormManageRooms
 		newEdit.RoomTypeId=roomTypeId;
 		newEdit.ShowDialog();
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 	
 	private void btnNewBed_Click(object sender, System.EventArgs e){
@@ -130,6 +135,7 @@ public class FormManageRooms
 		newEdit.Ttable="Bed";
 		newEdit.ShowDialog();
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 
 	private void btnEditBedConfig_Click(object sender, System.EventArgs e){
@@ -152,6 +158,7 @@ public class FormManageRooms
 		newEdit.RoomTypeId=bedId;
 		newEdit.ShowDialog();
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 		
 	private void btnNewRateType_Click(object sender, System.EventArgs e){
@@ -160,6 +167,7 @@ public class FormManageRooms
 		newEdit.Ttable="RateType";
 		newEdit.ShowDialog();
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 
 	private void btnEditRateType_Click(object sender, System.EventArgs e){
@@ -179,6 +187,7 @@ public class FormManageRooms
 		newEdit.RoomTypeId=rateTypeId;
 		newEdit.ShowDialog();
 		if(newEdit.Changed) LoadData();
+		newEdit.Dispose();
 		}
 	
 	private void btnShowRooms_Click(object sender, System.EventArgs e){
@@ -189,6 +198,7 @@ public class FormManageRooms
 		// The room type is passed by its displayed name, not by id.
 		frmRooms.RoomType=Convert.ToString(grdRoomConfig[0,grdRoomConfig.CurrentRow.Index].Value);
 		frmRooms.ShowDialog();
+		frmRooms.Dispose();
 		}
 
 	/// <summary>
@@ -223,6 +233,7 @@ public class FormManageRooms
 			// The bed and rate choices in the other rows are kept, because this refreshes just the
 			// current row rather than calling LoadData.
 			if(frmRoomConfig.changed) LoadRate();
+			frmRoomConfig.Dispose();
 			}
 		}
 

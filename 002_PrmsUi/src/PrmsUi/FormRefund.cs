@@ -346,8 +346,8 @@ namespace PRMSUI
                 return;
             }
 
-            // A zero amount returns without any message.
-            if (amt == 0)
+            // A zero or negative amount returns without any message.
+            if (amt <= 0)
                 return;
 
             if (txtReceiver.Text == "" || txtORNum.Text == "")

@@ -255,8 +255,12 @@ namespace PRMSUI
                     }
                 }
 
-                // Closes even when the save failed and the error message was shown.
-                Close();
+                // Closes once the save went through; after a failed one Save's DialogResult is
+                // undone, so the dialog stays open with the name.
+                if (changed)
+                    Close();
+                else
+                    DialogResult = DialogResult.None;
             }
 
             if (table == "RoomType")
@@ -318,11 +322,14 @@ namespace PRMSUI
                     }
                 }
 
-                Close();
+                if (changed)
+                    Close();
+                else
+                    DialogResult = DialogResult.None;
             }
 
-            // Bed and Rate Type branches never call Close, so the dialog stays open after a
-            // successful save.
+            // Bed and Rate Type branches never call Close: Save's DialogResult closes the dialog
+            // unless a failed save undoes it.
             if (table == "Bed")
             {
                 Rooms = new Rooms(PRMSClasses);
@@ -351,6 +358,7 @@ namespace PRMSUI
                             MessageBox.Show("Unable to save new bed.", "Bed", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             txtNewName.Focus();
                             txtNewName.Select();
+                            DialogResult = DialogResult.None;
                             return;
                         }
                         else
@@ -374,6 +382,7 @@ namespace PRMSUI
                             MessageBox.Show("Unable to edit bed.", "Bed", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             txtNewName.Focus();
                             txtNewName.Select();
+                            DialogResult = DialogResult.None;
                         }
                         else
                             changed = true;
@@ -413,6 +422,7 @@ namespace PRMSUI
                             MessageBox.Show("Unable to save new rate type.", "Rate Type", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             txtNewName.Focus();
                             txtNewName.Select();
+                            DialogResult = DialogResult.None;
                             return;
                         }
                         else
@@ -427,14 +437,20 @@ namespace PRMSUI
                     }
                 }
 
-                // Rate type edits skip the duplicate check that the other tables apply.
                 if (this.Text.Contains("Edit Rate Type"))
                 {
-                    if (!Rooms.EditTableItem("RateType", "RateTypeID", "RateType", roomTypeId, txtNewName.Text.Trim(), oldname))
+                    if (exists)
+                    {
+                        MessageBox.Show("Rate type already exists.", "Rate Type", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        txtNewName.Focus();
+                        txtNewName.Select();
+                    }
+                    else if (!Rooms.EditTableItem("RateType", "RateTypeID", "RateType", roomTypeId, txtNewName.Text.Trim(), oldname))
                     {
                         MessageBox.Show("Unable to edit rate type.", "Rate Type", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         txtNewName.Focus();
                         txtNewName.Select();
+                        DialogResult = DialogResult.None;
                     }
                     else
                         changed = true;

@@ -159,6 +159,7 @@ namespace PRMSUI
             newEdit.Oldname = lstRooms.Text;
             newEdit.ShowDialog();
             if (newEdit.Changed) LoadRooms();
+            newEdit.Dispose();
         }
 
         private void btnNewRoom_Click(object sender, EventArgs e)
