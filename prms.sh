@@ -20,7 +20,7 @@ if [ ! -f $conf ]; then
 fi
 mysqladmin ping >/dev/null 2>&1 || service mariadb start
 
-load() { mysql -e "CREATE DATABASE IF NOT EXISTS $1"; mysql "$1" < 001_PRMS/Database/prms.sql; }
+load() { mysql -e "CREATE DATABASE IF NOT EXISTS $1"; mysql "$1" < PRMS/Database/prms.sql; }
 
 case "${1:-}" in
   test)
@@ -31,8 +31,8 @@ case "${1:-}" in
     timeout 1200 xvfb-run -a mono "$runner" tests/PrmsTests/bin/Release/net48/PrmsTests.dll -parallel none ;;
   start)
     load prms
-    dotnet build 002_PrmsUi -c Release -v q --nologo
-    cd 002_PrmsUi/bin/Release/net48
+    dotnet build PrmsUi -c Release -v q --nologo
+    cd PrmsUi/bin/Release/net48
     if [ -n "${DISPLAY:-}" ]; then mono PrmsUi.exe; else xvfb-run -a mono PrmsUi.exe; fi ;;
   *) echo "usage: bash prms.sh test|start"; exit 2 ;;
 esac
