@@ -55,22 +55,22 @@ namespace PRMS
 			}
 			Connected=true;
 		}
-		public string GetValue(string s,string k)
+		public string GetValue(string section,string key)
 		{
-			if(sExists(s)&&kExists(s,k))
-				return NodeList(s,k).Item(0).InnerText.ToString();
+			if(SectionExists(section)&&KeyExists(section,key))
+				return NodeList(section,key).Item(0).InnerText.ToString();
 
 			return "";
 
 		}
-		private bool sExists(string s)
+		private bool SectionExists(string section)
 		{
-			return (xmlDoc.GetElementsByTagName(s).Count!=0);
+			return (xmlDoc.GetElementsByTagName(section).Count!=0);
 
 		}
-		private bool kExists(string s, string k)
+		private bool KeyExists(string section, string key)
 		{
-			XmlNodeList node= NodeList(s, k);
+			XmlNodeList node= NodeList(section, key);
 			try
 			{
 				Convert.ToInt32(node.Count);
@@ -84,14 +84,14 @@ namespace PRMS
 			return false;
 		}
 
-		private XmlNodeList NodeList(string s,string k)
+		private XmlNodeList NodeList(string section,string key)
 		{
 			XmlNodeList node=null;
 			XmlNode mNode;
-			mNode=xmlDoc.SelectSingleNode("//"+s);
+			mNode=xmlDoc.SelectSingleNode("//"+section);
 			try
 			{
-			node=mNode.SelectNodes(".//"+k);
+			node=mNode.SelectNodes(".//"+key);
 			}
 			catch(Exception ex)
 			{

@@ -8,7 +8,7 @@ namespace PrmsLib
         /// <value>Returns the string belonging to the company name</value>
         public string CompName
         {
-            get { return CompName1; }
+            get { return compName; }
         }
 
         /// <summary>
@@ -17,10 +17,10 @@ namespace PrmsLib
         /// <value>Returns the sring belonging to the address</value>
         public string CompAddr
         {
-            get { return CompAddr1; }
+            get { return compAddr; }
         }
 
-        private string CompName1 = "Seaside Inn";
-        private string CompAddr1 = "Sample Town, Example Country";
+        private string compName = "Seaside Inn";
+        private string compAddr = "Sample Town, Example Country";
     }
 }

@@ -390,17 +390,17 @@ namespace PrmsLib
         /// <returns>The amount of the refund of the client</returns>
         public double Refund(int rrmid)
         {
-            double ref1 = 0;
+            double amt = 0;
             string sql = "SELECT Amount FROM Refund WHERE ReservedRoomID =" + rrmid.ToString();
             DataTable dt = this.Datasource.GetData(sql);
 
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
-                    ref1 += Convert.ToDouble(dr[0]);
+                    amt += Convert.ToDouble(dr[0]);
             }
 
-            return ref1;
+            return amt;
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace PrmsLib
         /// <returns>The amount of the client's refund</returns>
         public double LoadRefunds(int rrmid)
         {
-            double ref1 = 0;
+            double amt = 0;
             string sql = "SELECT Amount FROM Refund WHERE ReservedRoomID =" + rrmid.ToString();
             DataTable dt = this.Datasource.GetData(sql);
 
@@ -446,11 +446,11 @@ namespace PrmsLib
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    ref1 += Convert.ToDouble(dr[0]);
+                    amt += Convert.ToDouble(dr[0]);
                 }
             }
 
-            return ref1;
+            return amt;
         }
     }
 }

@@ -320,32 +320,32 @@ namespace PrmsLib
 			DataTable UsedRoomTable = Datasource.GetData(sql);
 			if(UsedRoomTable.Rows.Count > 0)
 			{
-				bool FirstTime = false;
+				bool IDAdded = false;
 				sql = "SELECT Room FROM Room WHERE";
 				for(int i = 0; i < UsedRoomTable.Rows.Count; i++)
 				{
 					if(!Convert.IsDBNull(UsedRoomTable.Rows[i][2]))
 					{
-						string Dt1 = Convert.ToDateTime(UsedRoomTable.Rows[i][2]).ToShortDateString();
-						string Dt2 = dtpIn.ToShortDateString();
+						string Checkout = Convert.ToDateTime(UsedRoomTable.Rows[i][2]).ToShortDateString();
+						string Checkin = dtpIn.ToShortDateString();
 
 						if(UsedRoomTable.Rows[i][1].ToString() == "Checked-out" )
 						{
 						
-							if(Convert.ToDateTime(Dt1) == Convert.ToDateTime(Dt2)
-								| Convert.ToDateTime(Dt1) < Convert.ToDateTime(Dt2))
+							if(Convert.ToDateTime(Checkout) == Convert.ToDateTime(Checkin)
+								| Convert.ToDateTime(Checkout) < Convert.ToDateTime(Checkin))
 							UsedRoomTable.Rows[i][0] = -1;
 						}
 					}
 	
 					if(Convert.ToInt32(UsedRoomTable.Rows[i][0]) != -1)
 					{
-						if(FirstTime) sql = sql + " AND";
+						if(IDAdded) sql = sql + " AND";
 						sql =  sql + " NOT RoomID =" + Convert.ToInt32(UsedRoomTable.Rows[i][0]).ToString();
-						FirstTime = true;
+						IDAdded = true;
 					}
 				}
-				if(FirstTime) sql = sql + " AND";
+				if(IDAdded) sql = sql + " AND";
 				sql = sql + " RoomTypeID = " + rid + " AND Room.Active =" + true;
 				return Datasource.GetData(sql);
 			}	

@@ -42,18 +42,18 @@ namespace PrmsLib
 
 			ss = part[0];
 	
-			int non = ss.Length % 3;
-			int pares = ss.Length / 3;
+			int remainder = ss.Length % 3;
+			int quotient = ss.Length / 3;
 
 			// Separates the string in blocks of three numbers(by a comma symbol). 
-			if(pares != 0)
+			if(quotient != 0)
 			{
-				for(int i = 0; i < pares; i++)
+				for(int i = 0; i < quotient; i++)
 				{
-					comma_ss = ss.Insert(non + i * 5,", ");
+					comma_ss = ss.Insert(remainder + i * 5,", ");
 					ss = comma_ss;
 				}
-				if(non == 0)
+				if(remainder == 0)
 					ss = ss.Remove(0,2);
 			}
 			// In case of negative values, Eliminates any comma symbol, after the minus sign.
