@@ -34,8 +34,7 @@ namespace PRMS
 
             try
             {
-                int resT = odbccmd.ExecuteNonQuery();
-                if (resT == 0)
+                if (odbccmd.ExecuteNonQuery() == 0)
                     return false;
             }
             catch (OdbcException ex)

@@ -110,8 +110,7 @@ namespace PRMS
 			type = Utilities.SQLString(type);
 			payee = Utilities.SQLString(payee);
 			ornum = Utilities.SQLString(ornum);
-			string sql = string.Empty;
-			sql = @"INSERT INTO Payment (PaymentType, ReservedRoomID, PayingGuest, PaymentDateTime, PaymentModeID, ForexID, Amount, LocalAmount, ORNumber) VALUES ('" + type +"', " + rrmid + ", '"+ payee +"', '" + d + "', "+ paymentid +", "+ forexid +", "+ amount +"," + localAmount + ",'" + ornum +"')" ; 
+			string sql = @"INSERT INTO Payment (PaymentType, ReservedRoomID, PayingGuest, PaymentDateTime, PaymentModeID, ForexID, Amount, LocalAmount, ORNumber) VALUES ('" + type +"', " + rrmid + ", '"+ payee +"', '" + d + "', "+ paymentid +", "+ forexid +", "+ amount +"," + localAmount + ",'" + ornum +"')" ; 
 			return (Datasource.ExecSQL(sql));
 		}
 
@@ -149,7 +148,7 @@ namespace PRMS
 		}
 		public int LocalAmount()
 		{
-			string sql = @"SELECT ForexID FROM Forex WHERE ExchangeRate =" + Convert.ToDouble(1) + " AND Active =" + true;
+			string sql = @"SELECT ForexID FROM Forex WHERE ExchangeRate =1 AND Active =" + true;
 			return (Convert.ToInt32(Datasource.ExecScalar(sql)));
 		}
 
@@ -176,7 +175,7 @@ namespace PRMS
 		public DataTable LoadDeposits(DateTime dFrom, DateTime dTo)
 		{
 			string sql;
-			sql = @"SELECT ReservedRoom.ReservationID, Guest.Lastname, Guest.Firstname, Reservation.CheckinDate, Payment.PaymentDateTime, Payment.PayingGuest, Payment.PaymentModeID, Payment.ForexID, Payment.Amount, Payment.LocalAmount,Room.Room, Payment.ORNumber, ReservedRoom.ReservedRoomID, Payment.PaymentID FROM Payment, Guest, Reservation, ReservedRoom, Room WHERE Payment.PaymentType ='Deposit' AND ((Payment.PaymentDateTime = DateValue('" + dFrom.Subtract(TimeSpan.FromSeconds(0)) + "') OR Payment.PaymentDateTime > DateValue('" + dFrom.ToShortDateString() + "')) AND Payment.PaymentDateTime < DateValue('" + Convert.ToDateTime(dTo.ToShortDateString()).AddDays(1) +
+			sql = @"SELECT ReservedRoom.ReservationID, Guest.Lastname, Guest.Firstname, Reservation.CheckinDate, Payment.PaymentDateTime, Payment.PayingGuest, Payment.PaymentModeID, Payment.ForexID, Payment.Amount, Payment.LocalAmount,Room.Room, Payment.ORNumber, ReservedRoom.ReservedRoomID, Payment.PaymentID FROM Payment, Guest, Reservation, ReservedRoom, Room WHERE Payment.PaymentType ='Deposit' AND ((Payment.PaymentDateTime = DateValue('" + dFrom + "') OR Payment.PaymentDateTime > DateValue('" + dFrom.ToShortDateString() + "')) AND Payment.PaymentDateTime < DateValue('" + Convert.ToDateTime(dTo.ToShortDateString()).AddDays(1) +
 				"')) AND Reservation.ReservationID = ReservedRoom.ReservationID AND Guest.GuestID = Reservation.GuestID AND ReservedRoom.ReservedRoomID = Payment.ReservedRoomID AND Room.RoomID = ReservedRoom.RoomID ORDER BY Room.Room";
 			return (Datasource.GetData(sql));
 		}

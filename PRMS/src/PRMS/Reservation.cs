@@ -77,8 +77,7 @@ namespace PRMS
             firstname = Utilities.SQLString(firstname);
             string sql;
             sql = "SELECT GuestID FROM Guest WHERE Lastname ='" + lastname + "' AND Firstname ='" + firstname + "'";
-            DataTable dt = new DataTable();
-            dt = Datasource.GetData(sql);
+            DataTable dt = Datasource.GetData(sql);
             if (dt.Rows.Count > 0)
             {
                 for (int x = 0; x < dt.Rows.Count; x++)
@@ -103,10 +102,8 @@ namespace PRMS
         public DataTable LoadGuests()
         {
             string sql;
-            string d = Convert.ToString(DateTime.Today);
-
             sql = "SELECT DISTINCT Reservation.ReservationID,Guest.Lastname, Guest.Firstname, Guest.GuestID FROM Reservation, Guest, ReservedRoom WHERE " +
-                  "(Reservation.GuestID = Guest.GuestID AND Reservation.CheckinDate LIKE '" + Convert.ToDateTime(d).ToShortDateString()
+                  "(Reservation.GuestID = Guest.GuestID AND Reservation.CheckinDate LIKE '" + DateTime.Today.ToShortDateString()
                   + "%') AND Reservation.ReservationID = ReservedRoom.ReservationID AND ReservedRoom.Status ='Reserved' ORDER BY Guest.Lastname";
             return Datasource.GetData(sql);
         }

@@ -69,7 +69,7 @@ namespace PRMS
 		public bool SaveNewTableItem(string t, string c1, string c2, int v1, string v2)
 		{
 			v2 = this.Utilities.SQLString(v2);
-			string Query=string.Empty;
+			string Query;
 			if(v1 >0)
 				Query = "INSERT INTO " + t + " (" + c1 + ", " + c2 + ") VALUES (" + v1 + ", '" + v2 + "')";
 			else
@@ -239,12 +239,11 @@ namespace PRMS
 		{
 			string Query = "SELECT ID FROM DirtyRoom WHERE DirtyDate LIKE '" + d.ToShortDateString()
 				+ "%' AND RoomID =" + rmid;
-			DataTable Data = this.Datasource.GetData(Query);
-			return Data;
+			return this.Datasource.GetData(Query);
 		}
 		public bool EditRoomStatus(DateTime d, int rmid, string status)
 		{
-			string Query=string.Empty;
+			string Query;
 			if(status == "Dirty")
 			{
 				Query = "SELECT ID FROM DirtyRoom WHERE DirtyDate = DateValue('" + d.ToShortDateString()
@@ -263,7 +262,7 @@ namespace PRMS
 		public bool GuestItem(int rrmid, string item, double cost, int id, bool newItem)
 		{
 			item = this.Utilities.SQLString(item);
-			string Query = string.Empty;
+			string Query;
 			if(newItem)
 				Query = "INSERT INTO GuestItem(ReservedRoomID, Item, Cost) VALUES (" + rrmid + ", '" + item + "', " + cost + ")";
 			else

@@ -27,7 +27,6 @@ namespace PRMS
             //thousand places comma code based on the length of the string
             if (ss == "") return "";
 
-            string str = string.Empty;
             //Trim to eliminate empty space which occurs when the Balance # is 
             //displayed. If not trimmed an error was generated.
             ss = ss.Trim();
@@ -45,8 +44,7 @@ namespace PRMS
                 {
                     //We insert comma in the string at points with 
                     //remainder + multiple of 5 char spaces
-                    str = ss.Insert(remainder + i * 5, ", ");
-                    ss = str;                    
+                    ss = ss.Insert(remainder + i * 5, ", ");
                 }
 
                 if (remainder == 0)

@@ -58,7 +58,7 @@ namespace PRMS
 		public string GetValue(string section,string key)
 		{
 			if(SectionExists(section)&&KeyExists(section,key))
-				return NodeList(section,key).Item(0).InnerText.ToString();
+				return NodeList(section,key).Item(0).InnerText;
 
 			return "";
 

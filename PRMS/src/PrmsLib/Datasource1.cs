@@ -31,7 +31,7 @@ namespace PrmsLib
             try
             {
                 
-                conn = new OleDbConnection(connString) as IDbConnection;
+                conn = new OleDbConnection(connString);
                 conn.Open();
                 data = "Success";
                 isConnected = true;
@@ -108,7 +108,6 @@ namespace PrmsLib
                 dr = cmd.ExecuteReader();
 
                 object[] rowval = new object[dr.FieldCount];
-                ret = new DataTable();
 
                 for (int x = 0; x < dr.FieldCount; x++)
                     ret.Columns.Add();

@@ -269,7 +269,7 @@ namespace PrmsLib
         /// <returns>Integer value containing the ID of the active exchange rate with a rate of 1</returns>
         public int LocalAmount()
         {
-            string sql = "SELECT ForexID FROM Forex WHERE ExchangeRate =" + Convert.ToDouble(1).ToString() + " AND Active =" + true.ToString();
+            string sql = "SELECT ForexID FROM Forex WHERE ExchangeRate =1 AND Active =" + true.ToString();
 
             return Convert.ToInt32(this.Datasource.ExecScalar(sql));
         }
@@ -343,7 +343,7 @@ namespace PrmsLib
                 + ", Payment.LocalAmount"
                 + ",Room.Room"
                 + ", Payment.ORNumber, ReservedRoom.ReservedRoomID, Payment.PaymentID FROM Payment, Guest, Reservation, ReservedRoom, Room WHERE Payment.PaymentType ='Deposit' AND "
-                + "((Payment.PaymentDateTime = DateValue('" + dFrom.Subtract(TimeSpan.FromSeconds(0)) + "') OR Payment.PaymentDateTime > DateValue('"
+                + "((Payment.PaymentDateTime = DateValue('" + dFrom + "') OR Payment.PaymentDateTime > DateValue('"
                 + dFrom.ToShortDateString()
                 + "')) AND Payment.PaymentDateTime < DateValue('"
                 + Convert.ToDateTime(dTo.ToShortDateString()).AddDays(1)

@@ -147,10 +147,7 @@ namespace PrmsLib
         /// <returns>Data table containing the records of the guest profile</returns>
         public DataTable LoadGuests()
         {
-
-            string dtn = Convert.ToString(System.DateTime.Today);
-
-            string sql = "SELECT DISTINCT Reservation.ReservationID,Guest.Lastname, Guest.Firstname, Guest.GuestID FROM Reservation, Guest, ReservedRoom WHERE (Reservation.GuestID = Guest.GuestID AND Reservation.CheckinDate LIKE '" + Convert.ToDateTime(dtn).ToShortDateString() + "%') AND Reservation.ReservationID = ReservedRoom.ReservationID AND ReservedRoom.Status ='Reserved' ORDER BY Guest.Lastname";
+            string sql = "SELECT DISTINCT Reservation.ReservationID,Guest.Lastname, Guest.Firstname, Guest.GuestID FROM Reservation, Guest, ReservedRoom WHERE (Reservation.GuestID = Guest.GuestID AND Reservation.CheckinDate LIKE '" + DateTime.Today.ToShortDateString() + "%') AND Reservation.ReservationID = ReservedRoom.ReservationID AND ReservedRoom.Status ='Reserved' ORDER BY Guest.Lastname";
             
             return this.Datasource.GetData(sql);
         }

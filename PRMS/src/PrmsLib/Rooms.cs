@@ -425,8 +425,7 @@ namespace PrmsLib
 		{
 			string sql = "SELECT ID FROM DirtyRoom WHERE DirtyDate LIKE '" + d.ToShortDateString() + 
 						"%' AND RoomID =" + rmid.ToString();
-			DataTable t = Datasource.GetData(sql);
-			return t;
+			return Datasource.GetData(sql);
 		}
 		/// <summary>
 		/// Edits the room status on a particular date.

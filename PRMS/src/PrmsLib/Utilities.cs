@@ -35,7 +35,6 @@ namespace PrmsLib
 			if (ss == "") return "";
 			// Cleans the string
 			ss = ss.Trim();
-			string comma_ss;
 
 			// Separates the decimal part
 			string[] part = ss.Split(".".ToCharArray());
@@ -50,8 +49,7 @@ namespace PrmsLib
 			{
 				for(int i = 0; i < quotient; i++)
 				{
-					comma_ss = ss.Insert(remainder + i * 5,", ");
-					ss = comma_ss;
+					ss = ss.Insert(remainder + i * 5,", ");
 				}
 				if(remainder == 0)
 					ss = ss.Remove(0,2);
