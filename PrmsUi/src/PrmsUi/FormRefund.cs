@@ -311,7 +311,7 @@ namespace PRMSUI
             this.SizeGripStyle = SizeGripStyle.Hide;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Refund";
-            this.Load += new EventHandler(FormRefundDeposit_Load);
+            this.Load += new EventHandler(FormRefund_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -321,7 +321,7 @@ namespace PRMSUI
         /// ceiling and the suggested refund. For example, lblAmt "1,500" gives Amount 1500 and
         /// shows it in txtAmount.
         /// </summary>
-        private void FormRefundDeposit_Load(object sender, EventArgs e)
+        private void FormRefund_Load(object sender, EventArgs e)
         {
             txtReceiver.Select();
             Amount = Convert.ToDouble(PRMSClasses.Utilities.Uncomma(txtAmount.Text));

@@ -115,7 +115,7 @@ namespace PRMSUI
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Room ";
-            this.Load += new EventHandler(FormNewRoom_Load);
+            this.Load += new EventHandler(FormRoom_Load);
             panel1.ResumeLayout(false);
             panel1.PerformLayout();
             this.ResumeLayout(false);
@@ -461,7 +461,7 @@ namespace PRMSUI
         /// <summary>
         /// Puts the cursor in the name box so typing can start at once.
         /// </summary>
-        private void FormNewRoom_Load(object sender, EventArgs e)
+        private void FormRoom_Load(object sender, EventArgs e)
         {
             txtNewName.Select();
         }
